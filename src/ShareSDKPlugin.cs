@@ -40,6 +40,17 @@ public class ShareSDKPlugin : MonoBehaviour
     }
 
     /// <summary>
+    /// Shares a title and text through the platform menu; the answer comes back to shareHandler.
+    /// </summary>
+    public void ShowShare()
+    {
+        Hashtable content = new Hashtable();
+        content["title"] = "求签";
+        content["text"] = "我刚求了一支签，你也来试试手气吧！";
+        ssdk.ShowShareMenu(new PlatformType[] { PlatformType.QQ }, content);
+    }
+
+    /// <summary>
     /// Each handler logs success, failure or cancel. On failure the result is read for "stack" and
     /// "msg" without a null check.
     /// </summary>
