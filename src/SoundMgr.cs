@@ -17,6 +17,24 @@ public class SoundMgr : SingletonMono<SoundMgr>
     private AudioSource audioSourceEffect;
     public bool m_isBGPlay;
 
+    /// <summary>
+    /// Takes every clip under Resources/Sound by name, adds the music and effect sources, and keeps
+    /// the object across scene loads, since the music is started only once.
+    /// </summary>
+    private void Awake()
+    {
+        audioArray = Resources.LoadAll<AudioClip>("Sound");
+        _soundDictionary = new Dictionary<string, AudioClip>();
+        foreach (AudioClip clip in audioArray)
+        {
+            _soundDictionary.Add(clip.name, clip);
+        }
+        audioSources = new AudioSource[] { gameObject.AddComponent<AudioSource>(), gameObject.AddComponent<AudioSource>() };
+        bgAudioSource = audioSources[0];
+        audioSourceEffect = audioSources[1];
+        DontDestroyOnLoad(gameObject);
+    }
+
     private void Update()
     {
         // When a track ends while music is on, picks a different track from 1 to 4, so the same
