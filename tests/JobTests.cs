@@ -121,12 +121,13 @@ public class JobTests
         Assert.Matches("^OnShare\nshare successfully - share result :\n\\{.*\"title\":", screens[6]);
     }
 
-    // The first line printed is the offline time GameLayerCtrl.Awake adds; [1] is the shake page's time left.
+    // A later run: the offline time GameLayerCtrl.Awake adds (the first line printed), and the shake
+    // page's time left in seconds, 0 when drawing is allowed.
     private (float, int) Restart()
     {
         string[] screens = Play("wait 3", "OnStartGame", "OnShiye");
-        string[] left = Regex.Match(screens[3], "TimeText \"0:(\\d\\d):(\\d\\d)\"").Groups.Values.Skip(1).Select(g => g.Value).ToArray();
-        int seconds = left.Length == 2 && left[0] != "" ? int.Parse(left[0]) * 60 + int.Parse(left[1]) : 0;
+        Match left = Regex.Match(screens[3], "TimeText \"0:(\\d\\d):(\\d\\d)\"");
+        int seconds = left.Success ? int.Parse(left.Groups[1].Value) * 60 + int.Parse(left.Groups[2].Value) : 0;
         return (float.Parse(screens[0].Split('\n')[1], CultureInfo.InvariantCulture), seconds);
     }
 
