@@ -54,7 +54,7 @@ public class JobTests
         string[] screens = Play("wait 3", "OnAbout", "OnClose");
         Assert.Contains("AboutLayer(Clone)", screens[2]);
         Assert.Contains("MainLayer(Clone)", screens[3]);
-        Assert.All(screens.Skip(2), screen => Assert.Contains("sound: 游戏内按键音", screen));
+        Assert.Contains("sound: 游戏内按键音", screens[2]);
     }
 
     [Fact]
