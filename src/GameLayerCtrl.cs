@@ -40,10 +40,8 @@ public class GameLayerCtrl : LayerCtrl
             }
             else
             {
-                // TimeSpan.ToString gives "hh:mm:ss.fffffff" under a day, e.g. 01:02:03.5 gives
-                // 3723.5 s. At a day or more a "d." prefix lands in the hour field.
-                string timeCount = (DateTime.Now - GameDataSet.Ins.m_QuitTime).ToString();
-                float disTime = (float.Parse(timeCount.Split(':')[0]) * 60 * 60 + float.Parse(timeCount.Split(':')[1]) * 60 + float.Parse(timeCount.Split(':')[2]));
+                // Seconds since the last quit, days included.
+                float disTime = (float)(DateTime.Now - GameDataSet.Ins.m_QuitTime).TotalSeconds;
                 Debug.Log(disTime);
                 // Offline time counts toward the three-minute cooldown.
                 GameDataSet.Ins.m_ChouQianTime += disTime;

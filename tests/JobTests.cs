@@ -13,6 +13,8 @@ using Xunit;
 public class JobTests
 {
     private readonly string m_SaveDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+    // The culture the example runs under (LC_ALL); "" leaves the machine's own.
+    private string m_Culture = "";
 
     // The screens printed: [0] at the start, [i] after command i (the command on its first line).
     private string[] Play(params string[] commands)
@@ -23,6 +25,7 @@ public class JobTests
             RedirectStandardOutput = true
         };
         start.Environment["PERSISTENT_DATA_PATH"] = m_SaveDir;
+        start.Environment["LC_ALL"] = m_Culture;
         using Process process = Process.Start(start);
         process.StandardInput.Write(string.Join("\n", commands) + "\n");
         process.StandardInput.Close();
@@ -128,7 +131,7 @@ public class JobTests
         string[] screens = Play("wait 3", "OnStartGame", "OnShiye");
         Match left = Regex.Match(screens[3], "TimeText \"0:(\\d\\d):(\\d\\d)\"");
         int seconds = left.Success ? int.Parse(left.Groups[1].Value) * 60 + int.Parse(left.Groups[2].Value) : 0;
-        return (float.Parse(screens[0].Split('\n')[1], CultureInfo.InvariantCulture), seconds);
+        return (float.Parse(screens[0].Split('\n')[1], CultureInfo.GetCultureInfo(m_Culture)), seconds);
     }
 
     [Fact]
@@ -139,16 +142,21 @@ public class JobTests
         (float away, int left) = Restart();
         Assert.InRange(away, 1.5f, 60f);
         Assert.InRange(left, 1f, 177 - away);
+        // The same under a culture whose decimal separator is a comma.
+        m_Culture = "de-DE";
+        (away, left) = Restart();
+        Assert.InRange(away, 1.5f, 60f);
+        Assert.InRange(left, 1f, 177 - away);
     }
 
     [Fact]
     public void OfflineTimeOfHoursFinishesTheCooldown()
     {
         Directory.CreateDirectory(m_SaveDir);
-        string quit = (DateTime.Now - new TimeSpan(1, 2, 3)).ToString("o");
+        string quit = (DateTime.Now - new TimeSpan(1, 1, 2, 3)).ToString("o");
         File.WriteAllText(Path.Combine(m_SaveDir, "GameData.dat"), "{\"m_ChouQianTime\":10,\"m_CanChouQian\":false,\"m_HasData\":true,\"m_QuitTime\":\"" + quit + "\"}");
         (float away, int left) = Restart();
-        Assert.InRange(away, 3723f, 3783f);
+        Assert.InRange(away, 90123f, 90183f);
         Assert.Equal(0, left);
     }
 
