@@ -22,8 +22,8 @@ namespace Assets.GamePage
 
         public void Start()
         {
-            this.transform.localPosition = new Vector3(0, 0, 0);
-            this.transform.localScale = new Vector3(1, 1, 1);
+            this.transform.localPosition = Vector3.zero;
+            this.transform.localScale = Vector3.one;
         }
 
         public void Close()
