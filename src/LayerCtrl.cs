@@ -37,10 +37,9 @@ public class LayerCtrl : SingletonMono<LayerCtrl>
         temp.transform.SetParent(parentRect);
         temp.transform.localScale = Vector3.one;
         temp.transform.localPosition = Vector3.zero;
-        string key = typeof(T).ToString();
-        if (!_allControls.ContainsKey(key))
+        if (!_allControls.ContainsKey(name))
         {
-            _allControls.Add(key, temp);
+            _allControls.Add(name, temp);
         }
     }
 
