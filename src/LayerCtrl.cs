@@ -31,15 +31,15 @@ public class LayerCtrl : SingletonMono<LayerCtrl>
     public void Register<T>() where T : Layer
     {
         string name = typeof(T).ToString();
-        T t = Resources.Load<T>(path + "/" + name);
-        T temp = GameObject.Instantiate<T>(t);
+        T prefab = Resources.Load<T>(path + "/" + name);
+        T instance = GameObject.Instantiate<T>(prefab);
 
-        temp.transform.SetParent(parentRect);
-        temp.transform.localScale = Vector3.one;
-        temp.transform.localPosition = Vector3.zero;
+        instance.transform.SetParent(parentRect);
+        instance.transform.localScale = Vector3.one;
+        instance.transform.localPosition = Vector3.zero;
         if (!_allControls.ContainsKey(name))
         {
-            _allControls.Add(name, temp);
+            _allControls.Add(name, instance);
         }
     }
 
