@@ -251,8 +251,7 @@ public class QianPage : Page
 
     public int GetOneDes(List<string> list)
     {
-        int num = UnityEngine.Random.Range(0, list.Count);
-        return num;
+        return UnityEngine.Random.Range(0, list.Count);
     }
 
     /// <summary>
