@@ -54,9 +54,9 @@ public class YaoQianPage : Page
             float time = 180;
             time -= GameDataSet.Ins.m_ChouQianTime;
             int hour = (int)(time / (60 * 60));
-            int min = (int)((time - (hour) * 60 * 60) / 60);
-            int mas = (int)(time - (hour) * 60 * 60 - (min) * 60);
-            m_TimeText.text = hour + ":" + GetTimeDis(min) + ":" + GetTimeDis(mas);
+            int min = (int)((time - hour * 60 * 60) / 60);
+            int sec = (int)(time - hour * 60 * 60 - min * 60);
+            m_TimeText.text = hour + ":" + GetTimeDis(min) + ":" + GetTimeDis(sec);
         }
     }
 
@@ -65,7 +65,7 @@ public class YaoQianPage : Page
         string dis = string.Empty;
         if (time < 10)
         {
-            dis = "0" + time + "";
+            dis = "0" + time;
         }
         else
         {
