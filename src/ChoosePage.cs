@@ -7,7 +7,7 @@ using Assets.Utils;
 /// <summary>
 /// Topic chooser: each button plays the click sound and opens the shake page with its topic.
 /// </summary>
-public class ChoosePage : Assets.GamePage.Page
+public class ChoosePage : Page
 {
     public override void OnActiveBefre()
     {
