@@ -9,7 +9,7 @@ using Assets.Utils;
 /// </summary>
 public class ChoosePage : Page
 {
-    public override void OnActiveBefre()
+    public override void OnActiveBefore()
     {
 
     }

@@ -49,7 +49,7 @@ public class QianPage : Page
     public GameObject m_TextType2;
     public Text[] m_TextType2Text;
 
-    public override void OnActiveBefre()
+    public override void OnActiveBefore()
     {
 
     }

@@ -22,7 +22,7 @@ public class YaoQianPage : Page
     //动画器
     public Animator m_Ani;
 
-    public override void OnActiveBefre()
+    public override void OnActiveBefore()
     {
 
     }

@@ -34,6 +34,6 @@ namespace Assets.GamePage
         /// <summary>
         /// Meant to run before a page is shown; every override shown is empty.
         /// </summary>
-        public abstract void OnActiveBefre();
+        public abstract void OnActiveBefore();
     }
 }
